@@ -88,4 +88,16 @@ namespace Firebase.CloudFirestore
 		[Export ("isFromCache")]
 		bool IsFromCache { get; }
 	}
+
+	// @interface FIRDocumentSnapshot : NSObject
+	[BaseType (typeof (NSObject), Name="FIRDocumentSnapshot")]
+	[DisableDefaultCtor]
+	interface DocumentSnapshot {
+	}
+
+	// @interface FIRQuery : NSObject
+	[BaseType (typeof (NSObject), Name="FIRQuery")]
+	[DisableDefaultCtor]
+	interface Query {
+	}
 }

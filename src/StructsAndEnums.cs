@@ -1,0 +1,9 @@
+namespace Firebase.CloudFirestore
+{
+	public enum DocumentChangeType : long
+	{
+		Added,
+		Modified,
+		Removed
+	}
+}
